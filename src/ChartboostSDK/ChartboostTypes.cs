@@ -1,0 +1,32 @@
+using UnityEngine;
+
+
+namespace ChartboostSDK
+{
+	public enum CBStatusBarBehavior
+	{
+		Ignore = 0,
+		RespectButtons = 1,
+		Respect = 2,
+	};
+	
+	/// <summary>
+	/// Starts at 1, so a default of 0 matches no member.
+	/// </summary>
+	public enum CBLevelType
+	{ // CBLevelType
+		HIGHEST_LEVEL_REACHED = 1,
+		CURRENT_AREA = 2,
+		CHARACTER_LEVEL = 3,
+		OTHER_SEQUENTIAL = 4,
+		OTHER_NONSEQUENTIAL = 5,
+	};
+	
+	public enum CBClickError
+	{
+		UriInvalid = 0,
+		UriUnrecognized = 1,
+		AgeGateFailure = 2,
+		Internal = 3,
+	};
+}

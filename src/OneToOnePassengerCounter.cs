@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class OneToOnePassengerCounter : MonoBehaviour {
+
+	void OnTriggerEnter (Collider other) {
+		if (other.transform.tag == "Passenger") {
+		
+			other.GetComponent <OneToOneWalkTowardGate>().canIWalk = false;
+			other.GetComponent <OneToOneWalkTowardGate>().canISit = true;
+
+			// Untagging keeps a later trigger entry from handling the same passenger again.
+			other.transform.tag = "Untagged";
+
+
+
+		}
+
+	}
+}
