@@ -110,7 +110,7 @@ public class LevelsScript : MonoBehaviour {
 	
 	
 	public void back (){
-		Application.LoadLevel("MenuScene");
+		Application.LoadLevel("ManuScene");
 		
 		StartCoroutine (ShowAd ());
 	}
