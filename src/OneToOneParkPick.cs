@@ -74,7 +74,7 @@ public class OneToOneParkPick : MonoBehaviour {
 		}
 
 
-		// Each entry in passengers must call PassengerSat once, or the car stays frozen.
+		// OneToOnePassengerCounter calls PassengerSat once for each passenger that reaches the rickshaw.
 		if (aPassengerSat == passengers.Length && check2 == false) {
 			check2 = true;
 

@@ -2,6 +2,8 @@ using UnityEngine;
 
 public class OneToOnePassengerCounter : MonoBehaviour {
 
+	public OneToOneParkPick pickScript;
+
 	void OnTriggerEnter (Collider other) {
 		if (other.transform.tag == "Passenger") {
 		
@@ -10,6 +12,7 @@ public class OneToOnePassengerCounter : MonoBehaviour {
 
 			// Untagging keeps a later trigger entry from handling the same passenger again.
 			other.transform.tag = "Untagged";
+			pickScript.PassengerSat ();
 
 
 
