@@ -23,6 +23,8 @@ public class OneToOneParkDrop : MonoBehaviour {
 
 	public OneToOneParkPick pickScript;
 
+	public GAMEStates states;
+
 	int howManyPassengers;
 
 	bool check;
@@ -110,5 +112,6 @@ public class OneToOneParkDrop : MonoBehaviour {
 
 	void Won ()
     {
+		states.isfinish ();
     }
 }
