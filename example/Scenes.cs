@@ -77,7 +77,7 @@ public class Level
 		passenger.AddComponent<Animator>();
 		var walk = passenger.AddComponent<OneToOneWalkTowardGate>();
 		walk.seatNumber = seatNumber;
-		walk.walkSpeed = 100;
+		walk.walkSpeed = 2;
 		walk.sittingSpeed = 10;
 		walk.seats = door.transform;
 		walk.rikshaw = car;

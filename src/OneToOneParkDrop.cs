@@ -71,7 +71,7 @@ public class OneToOneParkDrop : MonoBehaviour {
 		} else if (howManyPassengers == 2) {
 		
 			Instantiate (Resources.Load (load1)as GameObject, insPoint.position, Quaternion.identity);
-			Instantiate (Resources.Load (load2)as GameObject, insPoint.position, Quaternion.identity);
+			Instantiate (Resources.Load (load2)as GameObject, insPoint2.position, Quaternion.identity);
 			Invoke ("Won", winTime);
 		}
 	}

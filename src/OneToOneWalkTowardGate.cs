@@ -72,7 +72,7 @@ public class OneToOneWalkTowardGate : MonoBehaviour {
 			animator.SetBool ("walk", true);
 			Vector3 newPos = (gate.transform.position - transform.position);
 
-			newPos = newPos.normalized* Time.deltaTime;
+			newPos = newPos.normalized;
 			transform.rotation = Quaternion.Lerp (transform.rotation, Quaternion.LookRotation (newPos), Time.deltaTime * 5); 
 			// Gravity is applied after the facing is computed, so it changes movement but not
 			// rotation.

@@ -148,6 +148,11 @@ public class JobTests
 		Assert.False(level.pick.carScript.enabled || level.mainCamera.GetComponent<RCCCarCamera>().enabled || level.mainCamera.GetComponent<RCCCamManager>().enabled);
 		Assert.True(level.pick.carRigidbody.isKinematic);
 		Assert.All(level.pick.passengers, p => Assert.True(p.canIWalk));
+		var walker = level.pick.passengers[0];
+		Vector3 from = walker.transform.position;
+		Engine.Frame();
+		Vector3 step = walker.transform.position - from;
+		Assert.Equal(walker.walkSpeed * Time.deltaTime, System.MathF.Sqrt(step.x * step.x + step.z * step.z), 3);
 
 		level.Board();
 		Engine.Touch("OnTriggerEnter", level.pick.passengers[0].gameObject, level.door);
