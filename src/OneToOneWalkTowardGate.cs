@@ -70,15 +70,15 @@ public class OneToOneWalkTowardGate : MonoBehaviour {
 		if (canIWalk == true && canISit == false) {
 
 			animator.SetBool ("walk", true);
-			Vector3 newPos = (gate.transform.position - transform.position);
+			Vector3 direction = (gate.transform.position - transform.position);
 
-			newPos = newPos.normalized;
-			transform.rotation = Quaternion.Lerp (transform.rotation, Quaternion.LookRotation (newPos), Time.deltaTime * 5); 
+			direction = direction.normalized;
+			transform.rotation = Quaternion.Lerp (transform.rotation, Quaternion.LookRotation (direction), Time.deltaTime * 5); 
 			// Gravity is applied after the facing is computed, so it changes movement but not
 			// rotation.
-			newPos.y -= gravity * Time.deltaTime;
+			direction.y -= gravity * Time.deltaTime;
 
-			cc.Move (newPos*walkSpeed * Time.deltaTime);
+			cc.Move (direction*walkSpeed * Time.deltaTime);
 
 		}
 
