@@ -27,24 +27,24 @@ public class OneToOneParkDrop : MonoBehaviour {
 
 	int howManyPassengers;
 
-	bool check;
+	bool parked;
 
 	public int winTime;
 
 	public string load1;
 	public string load2;
 	void Start () {
-		check = false;
+		parked = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
 
-		// check makes this run once, and nothing here resets it.
-		if (slider.value < 1 && check == false) {
+		// parked makes this run once, and nothing here resets it.
+		if (slider.value < 1 && parked == false) {
 
-			check = true;
+			parked = true;
 
 			mainCamera.GetComponent<RCCCarCamera>().enabled = false;
 			mainCamera.GetComponent<RCCCamManager>().enabled = false;

@@ -23,15 +23,15 @@ public class OneToOneParkPick : MonoBehaviour {
 	[SerializeField]
 	public int aPassengerSat;
 
-	bool check;
-	bool check2;
+	bool parked;
+	bool releaseScheduled;
 
 	bool isReset;
 	public OneToOneLookAT arrowScript;
 
 	void Start () {
-		check = false;
-		check2 = false;
+		parked = false;
+		releaseScheduled = false;
 		isReset = false;
 
 		aPassengerSat = 0;
@@ -46,9 +46,9 @@ public class OneToOneParkPick : MonoBehaviour {
 	void Update () {
 	
 	
-		if (slider.value < 1 && check == false) {
+		if (slider.value < 1 && parked == false) {
 
-			check = true;
+			parked = true;
 
 			// Turning the trigger off keeps OnTriggerStay from draining the slider again while
 			// passengers walk.
@@ -75,8 +75,8 @@ public class OneToOneParkPick : MonoBehaviour {
 
 
 		// OneToOnePassengerCounter calls PassengerSat once for each passenger that reaches the rickshaw.
-		if (aPassengerSat == passengers.Length && check2 == false) {
-			check2 = true;
+		if (aPassengerSat == passengers.Length && releaseScheduled == false) {
+			releaseScheduled = true;
 
 			Invoke("Reseting",2);
 
@@ -114,8 +114,8 @@ public class OneToOneParkPick : MonoBehaviour {
 
 
 	/// <summary>
-	/// isReset is never cleared, so control is handed back only once, even though check and check2
-	/// are reset.
+	/// isReset is never cleared, so control is handed back only once, even though parked and
+	/// releaseScheduled are reset.
 	/// </summary>
 	void Reseting () {
 
@@ -128,8 +128,8 @@ public class OneToOneParkPick : MonoBehaviour {
            
 			slider.value = 100;
 			
-			check = false;
-			check2 = false;
+			parked = false;
+			releaseScheduled = false;
 			arrowScript.ChangePosition();
 
 
