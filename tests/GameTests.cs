@@ -1,5 +1,5 @@
-// One test a job of ../shared/JOBS.md, through the game's own scripts on the stand-in engine, with the
-// scenes built as the example builds them, then the rules that the jobs rest on.
+// One test for each part of the game, through its own scripts on the stand-in engine, with the
+// scenes built as the example builds them, then the rules that those parts rest on.
 using System.Linq;
 using GoogleMobileAds.Api;
 using UnityEngine;
@@ -8,7 +8,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
 	[Fact]
 	public void MenuRestoresTimeLoadsCarSelectionAndOpensTheStorePage()
